@@ -46,13 +46,15 @@ public class ArrowPanelAnimation : MonoBehaviour
             }
             if (front)
             {
+                float y = offset;
                 if (backward)
                 {
-                    offset = offset * 1;
+                    // Applied as a negative offset, so the arrows scroll backward.
+                    y = -offset;
                 }
                 // Scrolls the material at indexValue vertically and keeps the x of the first
                 // material.
-                renderer.materials[indexValue].mainTextureOffset = new Vector2(renderer.material.mainTextureOffset.x, offset);
+                renderer.materials[indexValue].mainTextureOffset = new Vector2(renderer.material.mainTextureOffset.x, y);
                 if (offset >= 10 || offset <= -10)
                 {
                     offset = 0.0f;
@@ -60,13 +62,13 @@ public class ArrowPanelAnimation : MonoBehaviour
             }
             else
             {
+                float x = offset;
                 if (ToLeft)
                 {
-                    // Flips the sign every frame, so the offset alternates in direction rather
-                    // than growing leftward.
-                    offset = offset * -1;
+                    // Applied as a negative offset, so the arrows scroll left.
+                    x = -offset;
                 }
-                renderer.materials[indexValue].mainTextureOffset = new Vector2(offset, renderer.material.mainTextureOffset.y);
+                renderer.materials[indexValue].mainTextureOffset = new Vector2(x, renderer.material.mainTextureOffset.y);
                 // The offset wraps back to 0 past ±10, which keeps it bounded.
                 if (offset >= 10 || offset <= -10)
                 {

@@ -54,6 +54,42 @@ internal class WebViewCallbackTest2 : IWebViewCallback
 }
 
 /// <summary>
+/// Handles page loads in the more-games web view, reading the choice from the text after the first
+/// '=' in the URL.
+/// </summary>
+internal class WebViewCallbackTest : IWebViewCallback
+{
+    public void onLoadStart(string url)
+    {
+        string[] s = url.Split('=');
+        string opt = string.Empty;
+        if (s.Length > 1)
+        {
+            opt = s[1];
+        }
+
+        // "no" closes the more-games page; a package id opens that game's store page.
+        if (opt == "no")
+        {
+            WebViewTest.mee.webview.SetVisibility(false);
+            WebViewTest.ismoreGamesShowing = false;
+        }
+        else if (opt.Length > 8)
+        {
+            Application.OpenURL("market://details?id=" + opt);
+        }
+    }
+
+    public void onLoadFinish(string url)
+    {
+    }
+
+    public void onLoadFail(string url)
+    {
+    }
+}
+
+/// <summary>
 /// Owns the two web views: webview for the more-games page and webview2 for the exit page.
 /// </summary>
 public class WebViewTest : MonoBehaviour

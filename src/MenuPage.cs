@@ -244,7 +244,7 @@ public class MenuPage : MonoBehaviour {
 		
 	}
 	void SwitchSound(){
-		if(PlayerPrefs.GetString("Sound") !="On")
+		if(PlayerPrefs.GetString("Sound") =="Off")
 		{
 			soundOpt.guiTexture.texture = onGUi.GetComponent<GUITexture> ().texture;
 			Debug.Log ("On");

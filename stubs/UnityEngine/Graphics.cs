@@ -140,7 +140,8 @@ namespace UnityEngine
 		/// <summary>True in the frame the mouse is released inside the rect (top-left origin).</summary>
 		public static bool Button(Rect position, string text, GUIStyle style)
 		{
-			Engine.labels.Add("[button " + text + "] at " + position);
+			Engine.labels.Add(string.Format("[button {0}] at {1}: tap {2:0} {3:0}", text, position,
+				position.x + position.width / 2, Screen.height - position.y - position.height / 2));
 			Vector3 m = Input.mousePosition;
 			return Input.GetMouseButtonUp(0) && position.Contains(new Vector2(m.x, Screen.height - m.y));
 		}

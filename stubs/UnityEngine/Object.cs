@@ -181,6 +181,7 @@ namespace UnityEngine
 		internal IEnumerator routine;
 		internal MonoBehaviour owner;
 		internal float resumeAt;
+		internal int steppedAt;
 		internal WWW waitFor;
 	}
 

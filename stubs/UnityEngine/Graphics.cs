@@ -135,8 +135,6 @@ namespace UnityEngine
 			Engine.labels.Add(text + " at " + position);
 		}
 
-		public static bool Button(Rect position, string text) { return Button(position, text, null); }
-
 		/// <summary>True in the frame the mouse is released inside the rect (top-left origin).</summary>
 		public static bool Button(Rect position, string text, GUIStyle style)
 		{

@@ -42,7 +42,6 @@ namespace UnityEngine
 	{
 		public readonly Collider collider;
 		public Collision(Collider other) { collider = other; }
-		public GameObject gameObject { get { return collider.gameObject; } }
 	}
 
 	public enum RigidbodyConstraints { None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8, FreezeRotation = 112 }
@@ -73,7 +72,6 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public float distance;
-		public Vector3 point;
 		public Collider collider;
 	}
 
@@ -90,7 +88,7 @@ namespace UnityEngine
 				float near = 0, far = distance;
 				if (!Slab(origin.x, d.x, b.min.x, b.max.x, ref near, ref far) || !Slab(origin.y, d.y, b.min.y, b.max.y, ref near, ref far)
 					|| !Slab(origin.z, d.z, b.min.z, b.max.z, ref near, ref far) || near >= hitInfo.distance) continue;
-				hitInfo = new RaycastHit { distance = near, point = origin + d * near, collider = c };
+				hitInfo = new RaycastHit { distance = near, collider = c };
 			}
 			return hitInfo.collider != null;
 		}

@@ -43,7 +43,7 @@ public static class GoogleIAB
 	static readonly HashSet<string> purchased = new HashSet<string>();
 
 	/// <summary>For tests only: the product counts as bought from now on.</summary>
-	public static void testMarkPurchased(string productId) { purchased.Add(productId); }
+	internal static void testMarkPurchased(string productId) { purchased.Add(productId); }
 
 	public static void init(string publicKey) { Engine.Print("billing: init"); }
 

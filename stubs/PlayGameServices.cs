@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 
-public enum GPGLeaderboardTimeScope { Today = 1, Week = 2, AllTime = 3, GPGLeaderboardTimeScopeAllTime = 3 }
+public enum GPGLeaderboardTimeScope { AllTime = 3, GPGLeaderboardTimeScopeAllTime = 3 }
 
 public static class GPGManager
 {

@@ -10,7 +10,7 @@ public class PluginManager : MonoBehaviour
 	readonly List<Action> queued = new List<Action>();
 
 	/// <summary>Runs the action in the manager's Update of a later frame.</summary>
-	public static void Later(Action action)
+	internal static void Later(Action action)
 	{
 		if (!instance)
 		{

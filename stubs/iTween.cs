@@ -8,7 +8,7 @@ using UnityEngine;
 
 public class iTween : MonoBehaviour
 {
-	public enum EaseType { linear, easeInSine, easeOutSine, easeInOutSine, easeOutQuint, easeOutExpo }
+	public enum EaseType { easeOutSine }
 
 	string kind;
 	Hashtable args;

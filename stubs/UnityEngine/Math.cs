@@ -24,14 +24,13 @@ namespace UnityEngine
 		public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
 		public static Vector3 one { get { return new Vector3(1, 1, 1); } }
 		public static Vector3 forward { get { return new Vector3(0, 0, 1); } }
-		public float magnitude { get { return (float)Math.Sqrt(x * x + y * y + z * z); } }
+		internal float magnitude { get { return (float)Math.Sqrt(x * x + y * y + z * z); } }
 		public Vector3 normalized { get { float m = magnitude; return m > 1e-5f ? this / m : zero; } }
-		public static Vector3 Scale(Vector3 a, Vector3 b) { return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z); }
+		internal static Vector3 Scale(Vector3 a, Vector3 b) { return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z); }
 		public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
 		public static Vector3 operator -(Vector3 a) { return new Vector3(-a.x, -a.y, -a.z); }
 		public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
-		public static Vector3 operator *(float d, Vector3 a) { return a * d; }
 		public static Vector3 operator /(Vector3 a, float d) { return new Vector3(a.x / d, a.y / d, a.z / d); }
 		public override string ToString() { return string.Format("({0:0.###}, {1:0.###}, {2:0.###})", x, y, z); }
 	}
@@ -89,10 +88,10 @@ namespace UnityEngine
 	{
 		public float x, y, width, height;
 		public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
-		public float xMin { get { return Math.Min(x, x + width); } }
-		public float xMax { get { return Math.Max(x, x + width); } }
-		public float yMin { get { return Math.Min(y, y + height); } }
-		public float yMax { get { return Math.Max(y, y + height); } }
+		internal float xMin { get { return Math.Min(x, x + width); } }
+		internal float xMax { get { return Math.Max(x, x + width); } }
+		internal float yMin { get { return Math.Min(y, y + height); } }
+		internal float yMax { get { return Math.Max(y, y + height); } }
 		public bool Contains(Vector2 p) { return p.x >= xMin && p.x < xMax && p.y >= yMin && p.y < yMax; }
 		public override string ToString() { return string.Format("(x:{0:0.#}, y:{1:0.#}, width:{2:0.#}, height:{3:0.#})", x, y, width, height); }
 	}
@@ -114,27 +113,13 @@ namespace UnityEngine
 	{
 		public static float Clamp(float value, float min, float max) { return value < min ? min : value > max ? max : value; }
 
-		/// <summary>Moves current toward target along the shortest way round, easing as a damped spring.</summary>
+		/// <summary>Eases toward the target the shortest way round, covering the rest over about smoothTime.</summary>
 		public static float SmoothDampAngle(float current, float target, ref float currentVelocity, float smoothTime)
 		{
 			float delta = ((target - current) % 360f + 540f) % 360f - 180f;
-			float goal = current + delta;
-			float dt = Time.deltaTime;
-			if (dt <= 0) return current;
-			smoothTime = Math.Max(0.0001f, smoothTime);
-			float omega = 2f / smoothTime;
-			float k = omega * dt;
-			float decay = 1f / (1f + k + 0.48f * k * k + 0.235f * k * k * k);
-			float change = current - goal;
-			float temp = (currentVelocity + omega * change) * dt;
-			currentVelocity = (currentVelocity - omega * temp) * decay;
-			float result = goal + (change + temp) * decay;
-			if ((goal - current > 0) == (result > goal))
-			{
-				result = goal;
-				currentVelocity = 0;
-			}
-			return result;
+			if (Time.deltaTime <= 0) return current;
+			currentVelocity = delta / Math.Max(smoothTime, Time.deltaTime);
+			return current + currentVelocity * Time.deltaTime;
 		}
 	}
 

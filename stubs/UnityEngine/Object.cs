@@ -62,7 +62,7 @@ namespace UnityEngine
 		internal bool activeSelf = true;
 		internal bool kept;
 		public string tag = "Untagged";
-		public int layer;
+		internal int layer;
 		public readonly Transform transform;
 
 		public GameObject() : this("New Game Object") { }
@@ -223,7 +223,6 @@ namespace UnityEngine
 
 		public void Rotate(Vector3 eulerDelta) { eulerAngles = euler + eulerDelta; }
 		public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
-		public void Translate(Vector3 translation) { Translate(translation, Space.Self); }
 		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z), Space.Self); }
 		public void Translate(Vector3 translation, Space relativeTo)
 		{

@@ -8,7 +8,7 @@ namespace UnityEngine
 	public struct Bounds
 	{
 		public Vector3 min, max;
-		public bool Intersects(Bounds o)
+		internal bool Intersects(Bounds o)
 		{
 			return min.x <= o.max.x && max.x >= o.min.x && min.y <= o.max.y && max.y >= o.min.y && min.z <= o.max.z && max.z >= o.min.z;
 		}
@@ -18,7 +18,7 @@ namespace UnityEngine
 	{
 		public bool isTrigger;
 		public bool enabled = true;
-		public virtual Bounds bounds { get { Vector3 p = transform.position; return new Bounds { min = p, max = p }; } }
+		internal virtual Bounds bounds { get { Vector3 p = transform.position; return new Bounds { min = p, max = p }; } }
 	}
 
 	public class BoxCollider : Collider
@@ -26,7 +26,7 @@ namespace UnityEngine
 		public Vector3 center = Vector3.zero;
 		public Vector3 size = Vector3.one;
 
-		public override Bounds bounds
+		internal override Bounds bounds
 		{
 			get
 			{
@@ -38,13 +38,9 @@ namespace UnityEngine
 		}
 	}
 
-	public class Collision
-	{
-		public readonly Collider collider;
-		public Collision(Collider other) { collider = other; }
-	}
+	public class Collision { }
 
-	public enum RigidbodyConstraints { None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8, FreezeRotation = 112 }
+	public enum RigidbodyConstraints { FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8 }
 
 	public class Rigidbody : Component
 	{

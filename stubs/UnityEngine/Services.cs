@@ -13,7 +13,7 @@ namespace UnityEngine
 	{
 		public static float time, deltaTime;
 		public static float timeScale = 1;
-		public static float fixedDeltaTime = 0.02f;
+		internal static float fixedDeltaTime = 0.02f;
 	}
 
 	public static class Screen
@@ -27,7 +27,7 @@ namespace UnityEngine
 		public const int NeverSleep = -1;
 	}
 
-	public enum KeyCode { None = 0, Escape = 27 }
+	public enum KeyCode { Escape = 27 }
 
 	public static class Input
 	{
@@ -71,12 +71,12 @@ namespace UnityEngine
 		}
 	}
 
-	public enum RuntimePlatform { OSXEditor = 0, WindowsEditor = 7, Android = 11 }
+	public enum RuntimePlatform { Android = 11 }
 
 	public static class Application
 	{
 		public static string loadedLevelName = "";
-		public static int loadedLevel = -1;
+		internal static int loadedLevel = -1;
 		// The stand-in is the Android player.
 		public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
 
@@ -104,7 +104,7 @@ namespace UnityEngine
 		public static string GetString(string key, string defaultValue) { string v; return values.TryGetValue(key, out v) ? v : defaultValue; }
 		public static void SetString(string key, string value) { values[key] = value; }
 		public static bool HasKey(string key) { return values.ContainsKey(key); }
-		public static void DeleteAll() { values.Clear(); }
+		internal static void DeleteAll() { values.Clear(); }
 
 		public static void Load(string path)
 		{
@@ -147,13 +147,15 @@ namespace UnityEngine
 		public AudioClip clip;
 		public float volume = 1;
 
-		public void Play() { Engine.Print("sound: " + (clip ? clip.name : name)); }
+		public void Play() { Heard(clip ? clip.name : name); }
 
 		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { PlayClipAtPoint(clip, position, 1); }
 		public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume)
 		{
-			Engine.Print("sound: " + (clip ? clip.name : "(no clip)"));
+			Heard(clip ? clip.name : "(no clip)");
 		}
+
+		static void Heard(string sound) { Engine.Print("sound: " + sound + (AudioListener.volume == 0 ? " (muted)" : "")); }
 	}
 
 	public static class Debug
@@ -169,11 +171,11 @@ namespace UnityEngine
 	public class WWW
 	{
 		public const string server = "https://cdn.example/";
-		public static string serverFolder = Environment.GetEnvironmentVariable("WWW_SERVER_FOLDER") ?? FindServerFolder();
+		internal static string serverFolder = Environment.GetEnvironmentVariable("WWW_SERVER_FOLDER") ?? FindServerFolder();
 		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
 		public readonly string url;
 		public readonly string error;
-		public readonly byte[] bytes;
+		internal readonly byte[] bytes;
 
 		public WWW(string url)
 		{
@@ -190,7 +192,7 @@ namespace UnityEngine
 			}
 		}
 
-		public bool isDone { get { return true; } }
+		internal bool isDone { get { return true; } }
 		public string text { get { return bytes == null ? "" : System.Text.Encoding.UTF8.GetString(bytes); } }
 		public Texture2D texture
 		{

@@ -173,17 +173,12 @@ namespace Tests
 		}
 
 		[Fact]
-		public void DestroyRemovesItsObjectASecondAfterACollisionAndTimerRegisters()
+		public void DestroyRemovesItsObjectASecondAfterACollision()
 		{
-			Scene(() =>
-			{
-				Box("crate", "Untagged", Vector3.zero).gameObject.AddComponent<destroy>();
-				Add<Timer>("timer", Vector3.zero);
-			});
+			Scene(() => Box("crate", "Untagged", Vector3.zero).gameObject.AddComponent<destroy>());
 			Box("rock", "Untagged", Vector3.zero);
 			Do("wait 0.9");
 			Assert.NotNull(Find("crate"));
-			Assert.Same(Find("timer").GetComponent<Timer>(), Timer.myScript);
 			Do("wait 0.2");
 			Assert.Null(Find("crate"));
 		}

@@ -17,6 +17,8 @@ namespace Tests
 			Engine.Reset();
 			Engine.echo = false;
 			UnityEngine.Random.seed = 7;
+			// LoadXML's statics back to their defaults, as at a fresh start.
+			typeof(LoadXML).TypeInitializer.Invoke(null, null);
 			gameConfigs.adshowenAt = -120;
 			gameConfigs.adMobsCount = 0;
 			gameConfigs.AdmobReady = false;

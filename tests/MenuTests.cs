@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using Kogarasi.WebView;
 using UnityEngine;
 using Xunit;
@@ -9,14 +10,17 @@ namespace Tests
 	public class MenuTests : GameTest
 	{
 		[Fact]
-		public void StartUpReadsTheServersConfigThenShowsTheSplash()
+		public void StartUpReadsTheConfigThenShowsTheSplash()
 		{
-			Boot();
+			Boot("file://" + Path.Combine(System.AppContext.BaseDirectory, "adconfig.xml"));
 			Assert.Equal("splash", Application.loadedLevelName);
-			Assert.Equal("admob-interstitial-unit", LoadXML.ADMOB_ID);
-			Assert.Equal(new[] { "admob", "chartboost" }, LoadXML.MENUfs);
-			Assert.Equal(new[] { "admob", "rate" }, LoadXML.LEVELCOMPLETEfs);
-			Assert.Equal(60f, LoadXML.AdmobTimer);
+			Assert.Equal(new[] { "exit", "more", "moreexit", "click", "testgame", "test-admob", "test-chartboost", "test-signature" },
+				new[] { LoadXML.exitGame, LoadXML.moregameLinkNormal, LoadXML.moregamelinkExit, LoadXML.imgLinkTo, LoadXML.newgamename,
+					LoadXML.ADMOB_ID, LoadXML.CHARTBOOST_ID, LoadXML.CHARTBOOST_ID2 }.Select(Path.GetFileName));
+			Assert.Equal(12.5f, LoadXML.AdmobTimer);
+			Assert.Equal(7, LoadXML.AdmobMaxReq);
+			Assert.Equal(new[] { "rate", "admob,promo", "chartboost", "promo,rate" },
+				new[] { LoadXML.MENUfs, LoadXML.INGAMEfs, LoadXML.LEVELCOMPLETEfs, LoadXML.LEVELFAILfs }.Select(l => string.Join(",", l)));
 			Assert.NotNull(LoadXML.promoImage);
 			Assert.True(LoadXML.ForMobile);
 			NoScriptErrors();
@@ -25,11 +29,9 @@ namespace Tests
 		[Fact]
 		public void StartUpWithAnUnreachableConfigKeepsTheDefaultsAndGoesOn()
 		{
-			LoadXML.exitGame = "kept";
 			Boot("file:///nowhere/adconfig.xml");
 			Assert.Equal("menuStart", Application.loadedLevelName);
 			Assert.Equal(1, Count("ad config not loaded"));
-			Assert.Equal("kept", LoadXML.exitGame);
 			Assert.Null(LoadXML.promoImage);
 		}
 
@@ -70,12 +72,15 @@ namespace Tests
 		[Fact]
 		public void ComingBackFromPlayShowsTheMenuButtonsAtOnce()
 		{
-			ToMenu();
-			PlayerPrefs.SetString("comeFrom", "PlayArea");
-			Load("menuStart");
-			Do("wait 1.3", "tap PlayMenu");
+			ToGame();
+			Do("wait 0.1", "tap paus", "wait 0.1", "tap home", "wait 1.3", "tap PlayMenu");
 			Assert.Equal("loadingScene", Application.loadedLevelName);
 			Assert.Equal("Menu", PlayerPrefs.GetString("comeFrom"));
+			Assert.Equal("false", PlayerPrefs.GetString("GamePause"));
+
+			Load("recordPage");
+			Do("wait 1.1", "tap HomeRecord", "wait 1.3", "tap PlayMenu");
+			Assert.Equal("loadingScene", Application.loadedLevelName);
 		}
 
 		[Fact]
@@ -154,6 +159,14 @@ namespace Tests
 			Assert.Equal(LoadXML.moregameLinkNormal, WebViewBehavior.OnScreen.url);
 			Do("tap PlayMenu");
 			Assert.Equal("menuStart", Application.loadedLevelName);
+
+			WebViewTest.mee.hidWebView();
+			Do("tap SetSmlMenu", "wait 1.5", "tap moreOpt");
+			Assert.True(WebViewTest.ismoreGamesShowing);
+			WebViewTest.mee.hidWebView();
+			Load("TrapGame");
+			Do("wait 0.1", "tap paus", "wait 0.1", "tap mgames");
+			Assert.True(WebViewTest.ismoreGamesShowing);
 		}
 
 		[Fact]

@@ -14,6 +14,17 @@ namespace Tests
 			return Engine.Objects.Where(o => o.name.StartsWith("obstacle")).OrderBy(o => o.transform.position.z).ToArray();
 		}
 
+		/// <summary>One frame: how far the newest obstacle came; its spin goes forward by its own rotationSpeed.</summary>
+		static float Step()
+		{
+			Transform newest = Obstacles().Last().transform;
+			newest.GetComponent<SelfScr>().rotationSpeed = 1;
+			float z = newest.position.z, angle = newest.eulerAngles.z;
+			Engine.Frame();
+			Assert.Equal((angle + 1) % 360, newest.eulerAngles.z, 3);
+			return z - newest.position.z;
+		}
+
 		static void Drag(float toX)
 		{
 			Do("press 360 640", "move " + toX + " 640", "release");
@@ -33,6 +44,7 @@ namespace Tests
 			Assert.Equal(new Vector2(0.12f, 0.91f), new Vector2(first.x, first.y));
 			Assert.InRange(first.z, 34f, 38f);
 			Do("wait 6");
+			Assert.Equal(0.1f, Step(), 3);
 			int crossed = PlayerPrefs.GetInt("CrosObj");
 			Assert.True(crossed >= 2);
 			Assert.Equal("SCORE : " + crossed, Find("CrosObj").GetComponent<GUIText>().text);
@@ -65,6 +77,12 @@ namespace Tests
 			GameObject twelfth = Obstacles().Last();
 			Assert.InRange(PrefabIndex(twelfth), 5, 9);
 			Assert.Equal("obj" + (PrefabIndex(twelfth) / 4 + 1) + "_blue", twelfth.renderer.material.mainTexture.name);
+
+			// From the 17th spawn the speed rises by a hundredth each time.
+			Do("wait 6");
+			Assert.Equal(0.1f, Step(), 3);
+			Do("wait 1.5");
+			Assert.Equal(0.11f, Step(), 3);
 		}
 
 		[Fact]
@@ -96,7 +114,10 @@ namespace Tests
 			Assert.Equal(0.22f, Camera().transform.position.x, 4);
 			Drag(0);
 			Assert.Equal(0.02f, Camera().transform.position.x, 4);
-			Assert.Equal(0.91f, Camera().transform.position.y, 4);
+			Do("press 360 640", "move 360 1280", "release");
+			Assert.Equal(1.01f, Camera().transform.position.y, 4);
+			Do("press 360 640", "move 360 0", "release");
+			Assert.Equal(0.81f, Camera().transform.position.y, 4);
 
 			PlayerPrefs.SetString("GamePause", "true");
 			Drag(700);
@@ -109,10 +130,11 @@ namespace Tests
 			ToGame();
 			Do("wait 0.1");
 			Drag(700);
+			PlayerPrefs.SetInt("CrosObj", 6);
 			Do("wait 5.5");
 			Assert.Equal(1, Count("sound: FAIL_CRASH"));
 			Assert.NotNull(Find("GameOverScreen"));
-			Assert.Equal(1, Count("play games: score 0 to LEADERBOARD_ID_1"));
+			Assert.Equal(1, Count("play games: score 6 to LEADERBOARD_ID_1"));
 			Assert.True(collide.callRecordPageScene);
 			float z = Obstacles()[0].transform.position.z;
 
@@ -158,7 +180,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void PausePageStopsTheGameAndItsButtonsResumeReplayAndGoHome()
+		public void PausePageStopsTheGameAndItsButtonsResumeAndReplay()
 		{
 			ToGame();
 			Do("wait 0.1", "tap paus", "wait 0.1");
@@ -177,9 +199,6 @@ namespace Tests
 			Assert.Equal("TrapGame", Application.loadedLevelName);
 			Assert.Equal(1f, Time.timeScale);
 			Assert.Equal(0, PlayerPrefs.GetInt("CrosObj"));
-			Do("wait 0.1", "tap paus", "wait 0.1", "tap home");
-			Assert.Equal("menuStart", Application.loadedLevelName);
-			Assert.Equal("false", PlayerPrefs.GetString("GamePause"));
 		}
 	}
 }

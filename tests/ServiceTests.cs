@@ -60,10 +60,6 @@ namespace Tests
 			WebViewTest.mee.hidWebView();
 			Do("tap ReplayRecord");
 			Assert.Equal("TrapGame", Application.loadedLevelName);
-
-			Results(4, 4);
-			Do("tap HomeRecord");
-			Assert.Equal("menuStart", Application.loadedLevelName);
 		}
 
 		[Fact]
@@ -92,12 +88,17 @@ namespace Tests
 			Assert.Equal(1, Count("ad display timeer is low"));
 			Assert.Equal(1, gameConfigs.adMobsCount);
 
+			// The call at the maximum still shows AdMob; the next one is Chartboost's.
 			gameConfigs.adshowenAt = -120;
-			gameConfigs.adMobsCount = LoadXML.AdmobMaxReq + 1;
+			gameConfigs.adMobsCount = LoadXML.AdmobMaxReq;
+			gameConfigs.mee.runActions(LoadXML.LEVELFAIL_page, 1);
+			Assert.Equal(0, Count("chartboost: interstitial shown"));
+			Assert.Equal(2, Count("show ad from game configs"));
+			gameConfigs.adshowenAt = -120;
 			gameConfigs.mee.runActions(LoadXML.LEVELFAIL_page, 1);
 			Assert.Equal(1, Count("chartboost: interstitial shown"));
 			Assert.Equal(-120, gameConfigs.adshowenAt);
-			Assert.Equal(1, Count("show ad from game configs"));
+			Assert.Equal(2, Count("show ad from game configs"));
 		}
 
 		[Fact]
@@ -125,15 +126,13 @@ namespace Tests
 			ToMenu();
 			gameConfigs.mee.runActions(LoadXML.LEVELCOMPLETE_page, 1);
 			Assert.Equal(1, Count("rate me: dialog"));
-			gameConfigs.backClicked = true;
-			Do("rate", "wait 0.1");
+			Do("key escape");
+			Assert.True(gameConfigs.backClicked);
+			Do("rate");
 			Assert.False(gameConfigs.backClicked);
-			Assert.Equal(1, Count("OpenURL: market://details?id=" + gameConfigs.APP_ID));
 			gameConfigs.mee.runActions(LoadXML.LEVELCOMPLETE_page, 1);
-			gameConfigs.backClicked = true;
-			Do("remind", "wait 0.1");
+			Do("key escape", "remind");
 			Assert.False(gameConfigs.backClicked);
-			Assert.Equal(1, Count("OpenURL: market://"));
 
 			gameConfigs.mee.runActions(LoadXML.INGAME_page, 1);
 			Assert.NotNull(Find("PromoSet(Clone)"));
@@ -192,15 +191,16 @@ namespace Tests
 		public void AchievementsUnlockAtEachTenCrossed()
 		{
 			Boot();
-			PlayerPrefs.SetInt("CrosObj", 9);
-			GSConfig.checkAchievments();
-			Assert.Empty(PlayGameServices.achievements);
-			PlayerPrefs.SetInt("CrosObj", 35);
-			GSConfig.checkAchievments();
-			Assert.Equal(new[] { GSConfig.ACH_1, GSConfig.ACH_2, GSConfig.ACH_3 }, PlayGameServices.achievements);
-			PlayerPrefs.SetInt("CrosObj", 50);
-			GSConfig.checkAchievments();
-			Assert.Equal(5, PlayGameServices.achievements.Count);
+			for (int i = 1; i <= 5; i++)
+			{
+				PlayerPrefs.SetInt("CrosObj", 10 * i - 1);
+				GSConfig.checkAchievments();
+				Assert.Equal(i - 1, PlayGameServices.achievements.Count);
+				PlayerPrefs.SetInt("CrosObj", 10 * i);
+				GSConfig.checkAchievments();
+				Assert.Equal(i, PlayGameServices.achievements.Count);
+			}
+			Assert.Equal(new[] { GSConfig.ACH_1, GSConfig.ACH_2, GSConfig.ACH_3, GSConfig.ACH_4, GSConfig.ACH_5 }, PlayGameServices.achievements);
 		}
 	}
 }

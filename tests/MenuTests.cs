@@ -14,9 +14,10 @@ namespace Tests
 		{
 			Boot("file://" + Path.Combine(System.AppContext.BaseDirectory, "adconfig.xml"));
 			Assert.Equal("splash", Application.loadedLevelName);
-			Assert.Equal(new[] { "exit", "more", "moreexit", "click", "testgame", "test-admob", "test-chartboost", "test-signature" },
+			Assert.Equal(new[] { "https://cdn.example/test/exit", "https://cdn.example/test/more", "https://cdn.example/test/moreexit",
+					"https://cdn.example/test/click", "testgame", "test-admob", "test-chartboost", "test-signature" },
 				new[] { LoadXML.exitGame, LoadXML.moregameLinkNormal, LoadXML.moregamelinkExit, LoadXML.imgLinkTo, LoadXML.newgamename,
-					LoadXML.ADMOB_ID, LoadXML.CHARTBOOST_ID, LoadXML.CHARTBOOST_ID2 }.Select(Path.GetFileName));
+					LoadXML.ADMOB_ID, LoadXML.CHARTBOOST_ID, LoadXML.CHARTBOOST_ID2 });
 			Assert.Equal(12.5f, LoadXML.AdmobTimer);
 			Assert.Equal(7, LoadXML.AdmobMaxReq);
 			Assert.Equal(new[] { "rate", "admob,promo", "chartboost", "promo,rate" },

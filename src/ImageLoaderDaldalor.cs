@@ -83,24 +83,29 @@ public class ImageLoaderDaldalor : MonoBehaviour
     private void LoadMenu()
     {
         // Checks again, because the ad may have become ready or an image may have appeared during
-        // the delay.
+        // the delay; an image that appeared is shown with its close button.
         if (!gameConfigs.AdmobReady && LoadXML.promoImage == null)
         {
             Application.LoadLevel(menuLevelName);
             gameConfigs.AdmobReady = false;
         }
+        else if (LoadXML.promoImage != null)
+        {
+            getScores();
+        }
     }
 
 
     /// <summary>
-    /// A tap on the promo image opens its link. It runs on mouse up, after OnGUI may already have
-    /// destroyed the image.
+    /// A tap on the promo image opens its link. It runs on mouse up, before OnGUI, so a tap on the
+    /// close button (its GUI rect, with a top-left origin) is left to OnGUI.
     /// </summary>
     private void MovementControl(Vector2 position)
     {
         if (menuImg && menuImg.guiTexture)
         {
-            if (menuImg.guiTexture.GetScreenRect().Contains(position))
+            if (menuImg.guiTexture.GetScreenRect().Contains(position)
+                && !new Rect(Screen.width - 110, 10, 50, 50).Contains(new Vector2(position.x, Screen.height - position.y)))
             {
                 Analytics.gua.sendEventHit("pages", "MenuAdClick");
                 Application.OpenURL(LoadXML.imgLinkTo);

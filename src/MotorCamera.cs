@@ -44,6 +44,7 @@ public class MotorCamera : MonoBehaviour {
 				float xAngle = Mathf.SmoothDampAngle (transform.eulerAngles.x, target.eulerAngles.x + Angle, ref xVelocity, smooth);
 				Vector3 position = target.position;
 				position += Quaternion.Euler (0, yAngle, 0) * new Vector3 (0, 0, distance);
+				transform.rotation = Quaternion.Euler (xAngle, yAngle, 0);
 				Vector3 direction = transform.rotation * -Vector3.forward;
 				// The ray starts at the pivot, height units above the target. A hit shortens the
 				// offset so the camera stops in front of the blocker.

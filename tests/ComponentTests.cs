@@ -148,18 +148,24 @@ namespace Tests
 		}
 
 		[Fact]
-		public void MotorCameraPullsInBeforeABlocker()
+		public void MotorCameraStaysBehindThePlayerAndPullsInBeforeABlocker()
 		{
 			Scene(() =>
 			{
 				new GameObject("player").tag = "Player";
 				Add<MotorCamera>("camera", Vector3.zero).lineOfSightMask = 1;
 			});
+			Transform camera = Find("camera").transform;
+			Do("wait 3");
+			Assert.InRange((camera.position - new Vector3(0, 6.71f, -4.698f)).magnitude, 0, 0.01f);
+			Assert.Equal(20f, camera.eulerAngles.x, 1);
+			Find("player").transform.eulerAngles = new Vector3(0, 90, 0);
+			Do("wait 3");
+			Assert.InRange((camera.position - new Vector3(-4.698f, 6.71f, 0)).magnitude, 0, 0.01f);
+			Assert.Equal(90f, camera.eulerAngles.y, 1);
+			Box("blocker", "Untagged", new Vector3(-3, 6, 0));
 			Engine.Frame();
-			Assert.Equal(new Vector3(0, 5, -5).ToString(), Find("camera").transform.position.ToString());
-			Box("blocker", "Untagged", new Vector3(0, 5, -2));
-			Engine.Frame();
-			Assert.Equal(new Vector3(0, 5, -1.5f).ToString(), Find("camera").transform.position.ToString());
+			Assert.InRange((camera.position - new Vector3(-2.5f, 5.91f, 0)).magnitude, 0, 0.01f);
 		}
 
 		[Fact]

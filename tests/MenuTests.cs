@@ -45,6 +45,18 @@ namespace Tests
 			Assert.Equal("splash", Application.loadedLevelName);
 			Do("tap 635 1245");
 			Assert.Equal("menuStart", Application.loadedLevelName);
+			Assert.Equal(1, Count("OpenURL: https://cdn.example/htmlfiles/promoclick.html"));
+		}
+
+		[Fact]
+		public void SplashShowsAPromoThatArrivesDuringTheWait()
+		{
+			Scene(() => new GameObject("splash").AddComponent<ImageLoaderDaldalor>().menuLevelName = "menuStart");
+			Engine.Frame();
+			LoadXML.promoImage = new Texture2D(1, 1);
+			Do("wait 4.1");
+			Assert.Contains(Engine.Objects, o => o.guiTexture && o.guiTexture.texture == LoadXML.promoImage);
+			Assert.Equal("test", Application.loadedLevelName);
 		}
 
 		[Fact]

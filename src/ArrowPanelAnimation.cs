@@ -38,10 +38,9 @@ public class ArrowPanelAnimation : MonoBehaviour
 
         if (StartAnimation)
         {
-            if (offset <= 2.0f)
+            if (offset <= 10.0f)
             {
-                // Adds a tenth of frame time, so it grows about 0.1 per second and stops growing
-                // after 2.
+                // Adds a tenth of frame time, so it grows about 0.1 per second until it wraps at 10.
                 offset = (Time.deltaTime / 10.0f) + offset;
             }
             if (front)

@@ -286,7 +286,6 @@ public class MenuPage : MonoBehaviour {
 	}
 	
 	void BtnTap2CntAct() {
-		AudioSource.PlayClipAtPoint (Resources.Load("Buttons") as AudioClip, GameObject.FindWithTag("MainCamera").transform.position);
 		
 		
 		Invoke("MenuBtnCtrl",0);
@@ -324,7 +323,6 @@ public class MenuPage : MonoBehaviour {
 	}
 	
 	void BtnPlayAct() {
-		AudioSource.PlayClipAtPoint (Resources.Load("Buttons") as AudioClip, GameObject.FindWithTag("MainCamera").transform.position);  
 		
 		
 		

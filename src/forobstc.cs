@@ -52,7 +52,7 @@ public class forobstc : MonoBehaviour
     {
         var move =
             Instantiate(obstcs1[randomobject], obstcs1[randomobject].transform.position, transform.rotation) as GameObject;
-        iTween.MoveTo(move.gameObject, iTween.Hash("z", 10, "time", 10, "delay", 0.01f, "easytype", "linear"));
+        iTween.MoveTo(move.gameObject, iTween.Hash("z", 10, "time", 10, "delay", 0.01f, "easetype", "linear"));
 
         objectcreate = false;
         forrandom();

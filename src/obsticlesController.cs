@@ -54,6 +54,7 @@ public class ObsticlesController : MonoBehaviour {
 
 				CrosObj.text=("SCORE : " +PlayerPrefs.GetInt("CrosObj").ToString());
 				movingobs.Remove(movingobs[i]);
+				i--;
 			}
 		}
 	}

@@ -14,6 +14,10 @@ public class ImageLoaderDaldalor : MonoBehaviour
     public GUIStyle closeBtn;
     private int countLoad;
 
+    // The close button sits 110 px from the right edge and 10 px from the top, in GUI coordinates
+    // with a top-left origin.
+    private Rect closeRect { get { return new Rect(Screen.width - 110, 10, 50, 50); } }
+
     private void getScores()
     {
         if (LoadXML.promoImage != null)
@@ -46,9 +50,7 @@ public class ImageLoaderDaldalor : MonoBehaviour
     {
         if (menuImg != null)
         {
-            // The close button sits 110 px from the right edge and 10 px from the top, in GUI
-            // coordinates with a top-left origin.
-            if (GUI.Button(new Rect(Screen.width - 110, 10, 50, 50), "", closeBtn))
+            if (GUI.Button(closeRect, "", closeBtn))
             {
                 Destroy(menuImg);
                 enabled = false;
@@ -105,7 +107,7 @@ public class ImageLoaderDaldalor : MonoBehaviour
         if (menuImg && menuImg.guiTexture)
         {
             if (menuImg.guiTexture.GetScreenRect().Contains(position)
-                && !new Rect(Screen.width - 110, 10, 50, 50).Contains(new Vector2(position.x, Screen.height - position.y)))
+                && !closeRect.Contains(new Vector2(position.x, Screen.height - position.y)))
             {
                 Analytics.gua.sendEventHit("pages", "MenuAdClick");
                 Application.OpenURL(LoadXML.imgLinkTo);

@@ -18,7 +18,7 @@ public class ImageLoaderDaldalor : MonoBehaviour
     // with a top-left origin.
     private Rect closeRect { get { return new Rect(Screen.width - 110, 10, 50, 50); } }
 
-    private void getScores()
+    private void showPromo()
     {
         if (LoadXML.promoImage != null)
         {
@@ -43,7 +43,7 @@ public class ImageLoaderDaldalor : MonoBehaviour
 
     private void Start()
     {
-        getScores();
+        showPromo();
     }
 
     private void OnGUI()
@@ -93,7 +93,7 @@ public class ImageLoaderDaldalor : MonoBehaviour
         }
         else if (LoadXML.promoImage != null)
         {
-            getScores();
+            showPromo();
         }
     }
 

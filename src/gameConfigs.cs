@@ -20,13 +20,13 @@ public class gameConfigs : MonoBehaviour
 	public static float adshowenAt=-120;
 	public static string APP_ID = "com.daldalor.asphaltneon";
 	static AndroidJavaObject pushwoosh;
-	public static bool rateClcikedOnce=false;
+	public static bool rateClickedOnce=false;
 	public static bool promoteClickOnce=false;
-	static bool mgClcikedOnce=false;
-	static bool FbClcikedOnce=false;
-	static bool buyProClcikedOnce=false;
-	static bool gamePromoClcikedOnce	=false;
-	static bool gamePromoClcikedOnce2=false;
+	static bool mgClickedOnce=false;
+	static bool FbClickedOnce=false;
+	static bool buyProClickedOnce=false;
+	static bool gamePromoClickedOnce	=false;
+	static bool gamePromoClickedOnce2=false;
 	public static int adMobsCount;
 	public static bool AdmobReady=false;
 
@@ -124,12 +124,12 @@ public class gameConfigs : MonoBehaviour
 	/// </summary>
 	public static void resetAll()
 	{
-		rateClcikedOnce=false;
-		mgClcikedOnce=false;
-		FbClcikedOnce=false;
-		buyProClcikedOnce=false;
-		gamePromoClcikedOnce=false;
-		gamePromoClcikedOnce2=false;
+		rateClickedOnce=false;
+		mgClickedOnce=false;
+		FbClickedOnce=false;
+		buyProClickedOnce=false;
+		gamePromoClickedOnce=false;
+		gamePromoClickedOnce2=false;
 	}
 	
 
@@ -152,7 +152,7 @@ public class gameConfigs : MonoBehaviour
 
 	public static void moreGames()
 	{
-		if (!mgClcikedOnce)
+		if (!mgClickedOnce)
 		{
 			WebViewTest.mee.myStart ();
 		}
@@ -164,21 +164,21 @@ public class gameConfigs : MonoBehaviour
 	public static void rateUs()
 	{
 		
-		if (!rateClcikedOnce)
+		if (!rateClickedOnce)
 		{
 			Application.OpenURL("market://details?id=com.daldalor.asphaltneon");
 			
 			
-			rateClcikedOnce=true;
+			rateClickedOnce=true;
 		}
 	}
 
 	public static void buyPro()
 	{
-		if (!buyProClcikedOnce)
+		if (!buyProClickedOnce)
 		{
 			Application.OpenURL("market://details?id=com.daldalor.asphaltneon");
-			buyProClcikedOnce=true;
+			buyProClickedOnce=true;
 		}
 	}
 
@@ -219,7 +219,7 @@ public class gameConfigs : MonoBehaviour
 		print ("after 30sec. request for next add..");
 	}
 
-	private void showAbMobAd()
+	private void showAdMobAd()
 	{
 		Debug.Log ("---------------- showAdmobAd ------------------");
 		Debug.Log ("---time::::"+Time.time+"---- delay time----"+(adshowenAt + LoadXML.AdmobTimer));
@@ -387,7 +387,7 @@ public class gameConfigs : MonoBehaviour
 			
 			if(actionn == LoadXML.ACTION_Admob)
 			{
-				showAbMobAd();
+				showAdMobAd();
 				
 			}
 			else if(actionn == LoadXML.ACTION_Chart)

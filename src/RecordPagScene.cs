@@ -39,11 +39,10 @@ public class RecordPagScene : MonoBehaviour {
 		CrosObjText.fontSize=(Screen.height/30);
 		BCrosObjText.fontSize=(Screen.height/30);
 		
-		CrosObjText.transform.position=new Vector3((float)Screen.width*0.00135f,(float)Screen.height*0.00102f,20);
-		coinsText.transform.position=new Vector3((float)Screen.width*0.00135f,(float)Screen.height*0.00094f,20);
-		BCrosObjText.transform.position=new Vector3((float)Screen.width*0.00135f,(float)Screen.height*0.00087f,20);
+		CrosObjText.transform.position=new Vector3(Screen.width*0.00135f,Screen.height*0.00102f,20);
+		coinsText.transform.position=new Vector3(Screen.width*0.00135f,Screen.height*0.00094f,20);
+		BCrosObjText.transform.position=new Vector3(Screen.width*0.00135f,Screen.height*0.00087f,20);
 		
-		int CrosObj_temp=PlayerPrefs.GetInt("CrosObj",0);
 		score= PlayerPrefs.GetInt("Score");
 		CrosObj=PlayerPrefs.GetInt("CrosObj");
 		// The best score is updated before it is read, shown and submitted, so a new record is
@@ -75,7 +74,7 @@ public class RecordPagScene : MonoBehaviour {
 
 
 		// Submits the best score, not this run's score.
-		PlayGameServices.submitScore(GSConfig.LB_1, (long) PlayerPrefs.GetInt("BCrosObj"));
+		PlayGameServices.submitScore(GSConfig.LB_1, PlayerPrefs.GetInt("BCrosObj"));
 		// The actions run after 0.38 s and achievements are checked after 1 s; foradd checks them
 		// as well.
 		Invoke("foradd",0.38f);
@@ -121,9 +120,9 @@ public class RecordPagScene : MonoBehaviour {
 
 		GUI.skin=guiSkin;
 		// The same values as the GUITexts, drawn as labels with the skin's font.
-		GUI.Label(new Rect(((float)Screen.width*0.5f),((float)Screen.height*0.41f),(float)Screen.width*0.45f,(float)Screen.height*0.1f),""+CrosObj);
-		GUI.Label(new Rect(((float)Screen.width*0.5f),((float)Screen.height*0.45f),(float)Screen.width*0.45f,(float)Screen.height*0.1f),""+score);
-		GUI.Label(new Rect(((float)Screen.width*0.5f),((float)Screen.height*0.492f),(float)Screen.width*0.45f,(float)Screen.height*0.1f),""+BCrosObj);
+		GUI.Label(new Rect((Screen.width*0.5f),(Screen.height*0.41f),Screen.width*0.45f,Screen.height*0.1f),""+CrosObj);
+		GUI.Label(new Rect((Screen.width*0.5f),(Screen.height*0.45f),Screen.width*0.45f,Screen.height*0.1f),""+score);
+		GUI.Label(new Rect((Screen.width*0.5f),(Screen.height*0.492f),Screen.width*0.45f,Screen.height*0.1f),""+BCrosObj);
 	}
 	
 	

@@ -18,9 +18,6 @@ public class ScorPau : MonoBehaviour {
 		pausepage=GameObject.Find("pausepage").gameObject;
 		pausepage.transform.gameObject.SetActive(false);
 		
-		int CrosObj_temp=PlayerPrefs.GetInt("CrosObj",0);
-		int total_obs_crossed_temp=PlayerPrefs.GetInt("total_obs_crossed",0);
-		
 		paus=GUIUtils.FindAndFit("paus");
 	}
 	

@@ -20,10 +20,6 @@ public class moregamesBtn : MonoBehaviour
 		} else {
 				}
 
-		newgs = PlayerPrefs.GetString ("newgamename");
-
-		string[] nu = newgs.Split ('_');
-
 		count = GameObject.Find ("countTxt");
 
 	}

@@ -77,13 +77,11 @@ public class pausePage : MonoBehaviour
             // The timeScale is reset so the newly loaded scene does not start paused.
             Application.LoadLevel("TrapGame");
             Time.timeScale = 1;
-            int tot_count_numbers_4 = PlayerPrefs.GetInt("total_obs_crossed", 0);
 
             if (PlayerPrefs.GetString("Sound") != "Off")
             {
                 AudioListener.volume = 1;
             }
-            int total_count_obs = 0;
             // Replay clears both obstacle counters before the new run.
             PlayerPrefs.SetInt("CrosObj", 0);
             PlayerPrefs.SetInt("total_obs_crossed", 0);
@@ -97,9 +95,6 @@ public class pausePage : MonoBehaviour
             Application.LoadLevel("menuStart");
             Time.timeScale = 1;
             PlayerPrefs.SetString("GamePause", "false");
-
-            int tot_count_numbers = PlayerPrefs.GetInt("CrosObj", 0);
-            int tot_count_numbers_2 = PlayerPrefs.GetInt("total_obs_crossed", 0);
         }
         if (mgames.GetScreenRect().Contains(position))
         {

@@ -29,7 +29,7 @@ public class collide : MonoBehaviour {
 		// start. It is hidden right after.
 		GameOverScreen=GameObject.Find("GameOverScreen").gameObject;
 		GameOverScreen.gameObject.SetActive(false);
-		GuiTextureSizer(screen_crack, 800f,1280f);
+		GuiTextureSizer(screen_crack, GUIPageWidth, GUIPageHeight);
 	}
 	
 	void GuiTextureSizer(GUITexture GUITextureName, float GUITextureWidth, float GUITextureHeight)

@@ -23,8 +23,8 @@ public class loadingImage : MonoBehaviour
     // Update is called once per frame
     private void Update()
     {
-        float dum = Application.GetStreamProgressForLevel(levelName);
-        if (min <= dum)
+        float progress = Application.GetStreamProgressForLevel(levelName);
+        if (min <= progress)
         {
             min++;
         }
